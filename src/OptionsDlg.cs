@@ -84,9 +84,8 @@ namespace TaskbarDockUI.Settings
             Initalized = false;
             ShowNubsOption.Checked = TaskbarDock.Settings.NubsEnabled;
             AdjustAeroPeekOption.Checked = TaskbarDock.Settings.AeroPeekAbovePopupEnabled;
-            // This overwrites the Enabled state chosen in the constructor, so on a left or right
-            // taskbar the AeroPeek option is enabled again whenever composition is on.
-            AdjustAeroPeekOption.Enabled = TaskbarDock.DWM.IsCompositionEnabled;
+            // Composition off disables it too; a left or right taskbar already did in the constructor.
+            AdjustAeroPeekOption.Enabled &= TaskbarDock.DWM.IsCompositionEnabled;
             CompleteAutohideOption.Checked = TaskbarDock.Settings.CompleteAutohideEnabled;
             SuperDragDropOption.Checked = TaskbarDock.Settings.DropFilesEnabled;
             QuickShowTrayOption.Checked = TaskbarDock.Settings.TrayPopupEnabled;

@@ -5,7 +5,6 @@ using System.Windows.Media;
 using TaskbarDockUI.Controls;
 using TaskbarDock;
 using System.Windows.Media.Animation;
-using TaskbarDock.API;
 using System.IO;
 using TaskbarDockUtils;
 

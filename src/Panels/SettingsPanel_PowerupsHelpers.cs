@@ -6,10 +6,6 @@ using System.Windows.Forms;
 using TaskbarDock;
 using TaskbarDock.ShellIntegrationInterface;
 
-using TaskbarDock.Interface;
-using TaskbarDock.Constants;
-using TaskbarDock.Interface.Widgets;
-using TaskbarDock.API;
 
 using TaskbarDock.ShellUtils;
 
