@@ -84,7 +84,7 @@ namespace TaskbarDockUI.Settings
             Initalized = false;
             ShowNubsOption.Checked = TaskbarDock.Settings.NubsEnabled;
             AdjustAeroPeekOption.Checked = TaskbarDock.Settings.AeroPeekAbovePopupEnabled;
-            // Composition off disables it too; a left or right taskbar already did in the constructor.
+            // Composition off disables it too; a side taskbar was disabled in the constructor.
             AdjustAeroPeekOption.Enabled &= TaskbarDock.DWM.IsCompositionEnabled;
             CompleteAutohideOption.Checked = TaskbarDock.Settings.CompleteAutohideEnabled;
             SuperDragDropOption.Checked = TaskbarDock.Settings.DropFilesEnabled;

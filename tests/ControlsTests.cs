@@ -152,5 +152,18 @@ namespace TaskbarDockUI.Settings.Tests
             first.Width = 400;
             Assert.Equal(288, table.Width);
         }
+
+        [Fact]
+        public void WrappingCheckBoxWrapsToTheWidthItsParentGives()
+        {
+            Panel parent = new Panel { Size = new Size(150, 200) };
+            WrappingCheckBox box = new WrappingCheckBox { AutoSize = true, Left = 10, Margin = new Padding(3), Text = "Show a line above icons that have a Bins popup" };
+            Size oneLine = box.GetPreferredSize(Size.Empty);
+            parent.Controls.Add(box);
+
+            Size wrapped = box.GetPreferredSize(Size.Empty);
+            Assert.Equal(137, wrapped.Width);
+            Assert.True(wrapped.Height > oneLine.Height);
+        }
     }
 }
