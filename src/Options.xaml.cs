@@ -469,10 +469,10 @@ namespace TaskbarDockUI.Settings
 
         void DemoRepin_Click(object sender, RoutedEventArgs e)
         {
-            // Before pinning, Bins is disabled and every window is told that binned items changed.
+            // Before pinning, Bins is disabled, if it is not already, and every window is told that binned items changed.
             // When undoing, the atom is removed only after the unpin finishes, in the Dispatcher
             // callback below.
-            if (!DidPinAllLinks)
+            if (!DidPinAllLinks && Win32.GlobalFindAtom("TaskbarDock::Disabled") == 0)
             {
                 Win32.GlobalAddAtom("TaskbarDock::Disabled");
                 Win32.PostMessage((IntPtr)Win32.HWND_BROADCAST, Win32.RegisterWindowMessage("TaskbarDock.AppIntegration::BinnedItemsChanged"), IntPtr.Zero, IntPtr.Zero);

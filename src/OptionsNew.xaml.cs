@@ -489,7 +489,7 @@ namespace TaskbarDockUI.Settings
 			// On the first run, Bins is disabled before pinning, through the global atom plus a
 			// broadcast. On the "Undo" run, it is re-enabled only after unpinning, on the UI
 			// thread below.
-			if (!DidPinAllLinks)
+			if (!DidPinAllLinks && Win32.GlobalFindAtom("TaskbarDock::Disabled") == 0)
 			{
 				Win32.GlobalAddAtom("TaskbarDock::Disabled");
 				Win32.PostMessage(Win32.HWND_BROADCAST, Win32.RegisterWindowMessage("TaskbarDock.AppIntegration::BinnedItemsChanged"), IntPtr.Zero, IntPtr.Zero);

@@ -149,11 +149,13 @@ namespace TaskbarDockUI.Settings
 
         private void InitSound()
         {
-            // Without the sound file, no handler is added, so only the timer's own Play starts the
-            // video.
+            // Without the sound file, the fade-in still starts the help video.
             string exists = System.IO.Path.Combine(Utils.CurrentFolder, @"Sounds\Bubble.wav");
             if (!File.Exists(exists))
+            {
+                Wrapper.FadeInComplete += () => this.mediaElement2.Play();
                 return;
+            }
 
             this.mediaElement1.LoadedBehavior = System.Windows.Controls.MediaState.Manual;
             this.mediaElement1.UnloadedBehavior = System.Windows.Controls.MediaState.Manual;

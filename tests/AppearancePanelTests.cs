@@ -83,6 +83,7 @@ namespace TaskbarDockUI.Settings.Tests
         public void SliderSwitchesRunning3And2AndBroadcastsOnceAfterTheDrag()
         {
             TaskbarDock.Settings.StyleTransparencyBackdrop = 40;
+            TaskbarDock.Settings.StyleIdle = 1;
             using (Form appearance = Program.CreateAppearanceForm())
             {
                 TrackBar slider = Find<TrackBar>(appearance, "TransparencySlider");
@@ -90,6 +91,7 @@ namespace TaskbarDockUI.Settings.Tests
                 Drag(slider, 1);
                 Assert.Equal(2, TaskbarDock.Settings.StyleRunning);
                 Assert.Equal(0, TaskbarDock.Settings.StyleTransparencyBackdrop);
+                Assert.Equal(0, TaskbarDock.Settings.StyleIdle);
                 Drag(slider, 90);
                 Assert.Equal(3, TaskbarDock.Settings.StyleRunning);
                 Assert.Equal(90, TaskbarDock.Settings.StyleTransparencyMinis);
@@ -122,14 +124,17 @@ namespace TaskbarDockUI.Settings.Tests
         }
 
         [Fact]
-        public void WithoutAlwaysCombineA2xChoiceIsRefused()
+        public void WithoutAlwaysCombineA2xChoiceIsRefusedEachTime()
         {
             SetShellSetting("TaskbarGlomLevel", 1);
             using (Form appearance = Program.CreateAppearanceForm())
             {
                 RadioButton style2B = Find<RadioButton>(appearance, "Style2B");
-                Assert.Contains("always combine", Assert.Single(ClosingMessageBoxes(() => Click(style2B))));
-                Assert.False(style2B.Checked);
+                for (int second = 0; second < 2; second++)
+                {
+                    Assert.Contains("always combine", Assert.Single(ClosingMessageBoxes(() => Click(style2B))));
+                    Assert.False(style2B.Checked);
+                }
             }
             Assert.Equal(3, TaskbarDock.Settings.StyleRunning);
         }

@@ -25,13 +25,13 @@ namespace TaskbarDockUI.Settings.Controls
 
         protected override void OnPaint(PaintEventArgs pevent)
         {
-            SolidBrush SolidBrushBackground = new SolidBrush(BackColor);
-            pevent.Graphics.FillRectangle(SolidBrushBackground, 0, 0, Width, Height);
+            using (SolidBrush SolidBrushBackground = new SolidBrush(BackColor))
+                pevent.Graphics.FillRectangle(SolidBrushBackground, 0, 0, Width, Height);
 
-            SolidBrush drawBrush = new SolidBrush(ForeColor);
             // Text is drawn at (0,0) with no wrapping or alignment, so Padding and TextAlign have
             // no effect on the text.
-            pevent.Graphics.DrawString(Text, Font, drawBrush, 0, 0);
+            using (SolidBrush drawBrush = new SolidBrush(ForeColor))
+                pevent.Graphics.DrawString(Text, Font, drawBrush, 0, 0);
         }
     }
 }

@@ -419,7 +419,8 @@ namespace TaskbarDockUI.Settings.Controls
             if (Selected && Indented)
             {
                 e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
-                e.Graphics.FillEllipse(new SolidBrush(ForeColor), new Rectangle(left, top, lineWidth, lineWidth));
+                using (SolidBrush brush = new SolidBrush(ForeColor))
+                    e.Graphics.FillEllipse(brush, new Rectangle(left, top, lineWidth, lineWidth));
             }
         }
 
@@ -431,8 +432,7 @@ namespace TaskbarDockUI.Settings.Controls
         void UpdateFontStyle()
         {
             UpdatingFontStyle = true;
-            Font newFont = new Font("Segoe UI", 9F);
-            newFont = Font;
+            Font newFont = Font;
             FontStyle newFontStyle = FontStyle.Regular;
             if (AlwaysBold) newFontStyle |= FontStyle.Bold;
             if (AlwaysStrikeout) newFontStyle |= FontStyle.Strikeout;
@@ -455,7 +455,11 @@ namespace TaskbarDockUI.Settings.Controls
                 if (LinkEnabled)
                     ForeColor = Color.FromArgb(21, 28, 85);
             }
+            // The font built by the previous update is no longer shown, so it is released.
+            if (OwnFont != null && OwnFont != Font) OwnFont.Dispose();
+            OwnFont = Font;
             UpdatingFontStyle = false;
         }
+        Font OwnFont = null;
     }
 }

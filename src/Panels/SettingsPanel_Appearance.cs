@@ -210,11 +210,10 @@ namespace TaskbarDockUI.Settings.Panels
             if (!radio.Enabled)
                 return;
             // Ticking the same radio again is ignored, so a repeated check does not save and
-            // broadcast twice. The guard is only cleared by the 1B picture handler.
+            // broadcast twice. The guard is only cleared by the 1B picture handler, and a refused
+            // radio is not recorded, so trying it again warns again.
             if (radio == CheckboxChangingLast)
                 return;
-
-            CheckboxChangingLast = radio;
 
             int iconSize = 32;
             try { iconSize = global::TaskbarDock.ShellIntegrationInterface.TaskbarListIcons.IconSize; }
@@ -251,6 +250,8 @@ namespace TaskbarDockUI.Settings.Panels
                     return;
                 }
             }
+
+            CheckboxChangingLast = radio;
 
             // make sure the other radios from this category get unchecked
             if (radio == Style1A || radio == Style1B)
@@ -365,11 +366,13 @@ namespace TaskbarDockUI.Settings.Panels
             //case 3 -> 2
             if (global::TaskbarDock.Settings.StyleRunning == 3 && TransparencySlider.Value <= 1)
             {
-                // Dragging to 1 or below under style 3 turns it into style 2, and the backdrop
-                // transparency is cleared. Dragging back above 1 under style 2 restores style 3.
-                // Either way the 2D picture and the ticks follow.
+                // Dragging to 1 or below under style 3 turns it into style 2, the backdrop
+                // transparency is cleared and idle falls back to 1A, as 1B needs style 3. Dragging
+                // back above 1 under style 2 restores style 3. Either way the 2D picture and the
+                // ticks follow.
                 global::TaskbarDock.Settings.StyleTransparencyBackdrop = 0;
                 global::TaskbarDock.Settings.StyleRunning = 2;
+                global::TaskbarDock.Settings.StyleIdle = 0;
 
                 Style2DImage.Image = Properties.Resources.Style2C;
                 UpdateCheckboxes();
