@@ -469,9 +469,9 @@ namespace TaskbarDockUI.Settings
 
         void DemoRepin_Click(object sender, RoutedEventArgs e)
         {
-            // Before pinning, Bins is disabled, if it is not already, and every window is told that binned items changed.
-            // When undoing, the atom is removed only after the unpin finishes, in the Dispatcher
-            // callback below.
+            // Before pinning, Bins is disabled, if it is not already, and every window is told that
+            // binned items changed. When undoing, the atom is removed only after the unpin
+            // finishes, in the Dispatcher callback below.
             if (!DidPinAllLinks && Win32.GlobalFindAtom("TaskbarDock::Disabled") == 0)
             {
                 Win32.GlobalAddAtom("TaskbarDock::Disabled");

@@ -130,7 +130,7 @@ namespace TaskbarDockUI.Settings.Tests
             using (Form appearance = Program.CreateAppearanceForm())
             {
                 RadioButton style2B = Find<RadioButton>(appearance, "Style2B");
-                for (int second = 0; second < 2; second++)
+                for (int attempt = 0; attempt < 2; attempt++)
                 {
                     Assert.Contains("always combine", Assert.Single(ClosingMessageBoxes(() => Click(style2B))));
                     Assert.False(style2B.Checked);
