@@ -453,12 +453,12 @@ namespace TaskbarDockUI.Settings
                     this.ShowInTaskbar = false;
 
                 Win32.GlobalKillAtom("TaskbarDock::Disabled");
-                Win32.PostMessage((IntPtr)Win32.HWND_BROADCAST, Win32.RegisterWindowMessage("TaskbarDock.AppIntegration::BinnedItemsChanged"), IntPtr.Zero, IntPtr.Zero);
+                Win32.PostMessage(Win32.HWND_BROADCAST, Win32.RegisterWindowMessage("TaskbarDock.AppIntegration::BinnedItemsChanged"), IntPtr.Zero, IntPtr.Zero);
             }
             else
             {
                 Win32.GlobalAddAtom("TaskbarDock::Disabled");
-                Win32.PostMessage((IntPtr)Win32.HWND_BROADCAST, Win32.RegisterWindowMessage("TaskbarDock.AppIntegration::BinnedItemsChanged"), IntPtr.Zero, IntPtr.Zero);
+                Win32.PostMessage(Win32.HWND_BROADCAST, Win32.RegisterWindowMessage("TaskbarDock.AppIntegration::BinnedItemsChanged"), IntPtr.Zero, IntPtr.Zero);
             }
 
             UpdateDemoButtons();
@@ -475,7 +475,7 @@ namespace TaskbarDockUI.Settings
             if (!DidPinAllLinks && Win32.GlobalFindAtom("TaskbarDock::Disabled") == 0)
             {
                 Win32.GlobalAddAtom("TaskbarDock::Disabled");
-                Win32.PostMessage((IntPtr)Win32.HWND_BROADCAST, Win32.RegisterWindowMessage("TaskbarDock.AppIntegration::BinnedItemsChanged"), IntPtr.Zero, IntPtr.Zero);
+                Win32.PostMessage(Win32.HWND_BROADCAST, Win32.RegisterWindowMessage("TaskbarDock.AppIntegration::BinnedItemsChanged"), IntPtr.Zero, IntPtr.Zero);
             }
 
             // Both buttons stay disabled until the worker thread's callback re-enables them, so a
@@ -544,7 +544,7 @@ namespace TaskbarDockUI.Settings
                     if (DidPinAllLinks)
                     {
                         Win32.GlobalKillAtom("TaskbarDock::Disabled");
-                        Win32.PostMessage((IntPtr)Win32.HWND_BROADCAST, Win32.RegisterWindowMessage("TaskbarDock.AppIntegration::BinnedItemsChanged"), IntPtr.Zero, IntPtr.Zero);
+                        Win32.PostMessage(Win32.HWND_BROADCAST, Win32.RegisterWindowMessage("TaskbarDock.AppIntegration::BinnedItemsChanged"), IntPtr.Zero, IntPtr.Zero);
                     }
 
                     IsPinningWorking = false;

@@ -221,8 +221,7 @@ namespace TaskbarDockUI.Settings.Controls
             List<string> PairedNames = new List<string>();
             foreach (string s in ControlChanging.PairedWith.Split(",".ToCharArray()))
             {
-                string p1 = s;
-                if (!PairedNames.Contains(p1.Trim())) PairedNames.Add(p1.Trim());
+                if (!PairedNames.Contains(s.Trim())) PairedNames.Add(s.Trim());
             }
             foreach (Control c in ControlChanging.Parent.Controls)
             {
@@ -230,8 +229,7 @@ namespace TaskbarDockUI.Settings.Controls
                 if (lbl == null || lbl == ControlChanging) continue;
                 foreach (string s in lbl.PairedWith.Split(",".ToCharArray()))
                 {
-                    string p2 = s;
-                    if (p2.Trim() != ControlChanging.Name) continue;
+                    if (s.Trim() != ControlChanging.Name) continue;
                     if (!PairedNames.Contains(lbl.Name)) PairedNames.Add(lbl.Name);
                     foreach (string s2 in lbl.PairedWith.Split(",".ToCharArray()))
                     {
@@ -272,8 +270,7 @@ namespace TaskbarDockUI.Settings.Controls
             List<string> PairedNames = new List<string>();
             foreach (string s in ControlChanging.PairedWithBold.Split(",".ToCharArray()))
             {
-                string p1 = s;
-                if (!PairedNames.Contains(p1.Trim())) PairedNames.Add(p1.Trim());
+                if (!PairedNames.Contains(s.Trim())) PairedNames.Add(s.Trim());
             }
             foreach (Control c in ControlChanging.Parent.Controls)
             {
@@ -281,8 +278,7 @@ namespace TaskbarDockUI.Settings.Controls
                 if (lbl == null || lbl == ControlChanging) continue;
                 foreach (string s in lbl.PairedWithBold.Split(",".ToCharArray()))
                 {
-                    string p2 = s;
-                    if (p2.Trim() != ControlChanging.Name) continue;
+                    if (s.Trim() != ControlChanging.Name) continue;
                     if (!PairedNames.Contains(lbl.Name)) PairedNames.Add(lbl.Name);
                     foreach (string s2 in lbl.PairedWithBold.Split(",".ToCharArray()))
                     {
@@ -432,7 +428,6 @@ namespace TaskbarDockUI.Settings.Controls
         void UpdateFontStyle()
         {
             UpdatingFontStyle = true;
-            Font newFont = Font;
             FontStyle newFontStyle = FontStyle.Regular;
             if (AlwaysBold) newFontStyle |= FontStyle.Bold;
             if (AlwaysStrikeout) newFontStyle |= FontStyle.Strikeout;
@@ -441,17 +436,17 @@ namespace TaskbarDockUI.Settings.Controls
             {
                 // New fonts are built from the current Font, which may already carry Bold or
                 // Underline. The style is replaced, not added to, so old flags do not build up.
-                Font = new Font(newFont, newFontStyle | FontStyle.Bold);
+                Font = new Font(Font, newFontStyle | FontStyle.Bold);
                 ForeColor = Color.FromArgb(21, 28, 85);
             }
             else if (MouseOver)
             {
-                Font = new Font(newFont, newFontStyle | FontStyle.Underline);
+                Font = new Font(Font, newFontStyle | FontStyle.Underline);
                 ForeColor = Color.FromArgb(7, 74, 229);
             }
             else
             {
-                Font = new Font(newFont, newFontStyle);
+                Font = new Font(Font, newFontStyle);
                 if (LinkEnabled)
                     ForeColor = Color.FromArgb(21, 28, 85);
             }

@@ -228,7 +228,7 @@ namespace TaskbarDockUI.Settings.Panels
                 // which returns at the unchecked test, so nothing is saved.
                 if (warn)
                 {
-                    ((RadioButton)sender).Checked = false;
+                    radio.Checked = false;
                     MessageBox.Show("This setting is not available when using small taskbar icons. To change this setting, adjust your taskbar to show larger icons.", "Bins", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
@@ -245,7 +245,7 @@ namespace TaskbarDockUI.Settings.Panels
 
                 if (warn)
                 {
-                    ((RadioButton)sender).Checked = false;
+                    radio.Checked = false;
                     MessageBox.Show("This setting is not available when the taskbar is not set to always combine programs. To change this setting, adjust your taskbar settings.", "Bins", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
