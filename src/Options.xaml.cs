@@ -508,9 +508,9 @@ namespace TaskbarDockUI.Settings
                         delegate(IntPtr hwnd, IntPtr lParam)
                         {
 
-                            IntPtr R = Win32.GetProp(hwnd, "TaskbarDockUI.TrayIcon");
+                            IntPtr trayIcon = Win32.GetProp(hwnd, "TaskbarDockUI.TrayIcon");
 
-                            if (R == IntPtr.Zero)
+                            if (trayIcon == IntPtr.Zero)
                                 return true;
 
                             else

@@ -293,21 +293,21 @@ namespace TaskbarDockUI.Settings
 
                 // By moving the cursor, we can leave the window in the "moused " state.
                 // This helps us to keep the taskbar showing even after deprecating our mouse lock (the hack below)
-                Win32.Point ppp = new Win32.Point();
-                Win32.Rect rrr = new Win32.Rect();
-                Win32.GetWindowRect(ptrTaskbar, ref rrr);
+                Win32.Point cursorPoint = new Win32.Point();
+                Win32.Rect taskbarRect = new Win32.Rect();
+                Win32.GetWindowRect(ptrTaskbar, ref taskbarRect);
 
                 // Tries the four corners of the taskbar, looking for a point whose root window is
                 // the taskbar itself. If none match, it falls back to the top-left corner.
-                ppp = new Win32.Point(rrr.left, rrr.top);
-                if (Win32.GetAncestor(Win32.WindowFromPoint(ppp), (uint)(Win32.GetAncestorFlags.GA_ROOT)) != ptrTaskbar)
-                    ppp = new Win32.Point(rrr.left, rrr.bottom - 1);
-                if (Win32.GetAncestor(Win32.WindowFromPoint(ppp), (uint)(Win32.GetAncestorFlags.GA_ROOT)) != ptrTaskbar)
-                    ppp = new Win32.Point(rrr.right - 1, rrr.top);
-                if (Win32.GetAncestor(Win32.WindowFromPoint(ppp), (uint)(Win32.GetAncestorFlags.GA_ROOT)) != ptrTaskbar)
-                    ppp = new Win32.Point(rrr.right - 1, rrr.bottom - 1);
-                if (Win32.GetAncestor(Win32.WindowFromPoint(ppp), (uint)(Win32.GetAncestorFlags.GA_ROOT)) != ptrTaskbar)
-                    ppp = new Win32.Point(rrr.left, rrr.top);
+                cursorPoint = new Win32.Point(taskbarRect.left, taskbarRect.top);
+                if (Win32.GetAncestor(Win32.WindowFromPoint(cursorPoint), (uint)(Win32.GetAncestorFlags.GA_ROOT)) != ptrTaskbar)
+                    cursorPoint = new Win32.Point(taskbarRect.left, taskbarRect.bottom - 1);
+                if (Win32.GetAncestor(Win32.WindowFromPoint(cursorPoint), (uint)(Win32.GetAncestorFlags.GA_ROOT)) != ptrTaskbar)
+                    cursorPoint = new Win32.Point(taskbarRect.right - 1, taskbarRect.top);
+                if (Win32.GetAncestor(Win32.WindowFromPoint(cursorPoint), (uint)(Win32.GetAncestorFlags.GA_ROOT)) != ptrTaskbar)
+                    cursorPoint = new Win32.Point(taskbarRect.right - 1, taskbarRect.bottom - 1);
+                if (Win32.GetAncestor(Win32.WindowFromPoint(cursorPoint), (uint)(Win32.GetAncestorFlags.GA_ROOT)) != ptrTaskbar)
+                    cursorPoint = new Win32.Point(taskbarRect.left, taskbarRect.top);
 
                 Win32.Point mousePos = new Win32.Point();
                 Win32.GetCursorPos(ref mousePos);
@@ -320,7 +320,7 @@ namespace TaskbarDockUI.Settings
                 Win32.ShowCursor(false);
                 try
                 {
-                    Win32.SetCursorPos(ppp.x, ppp.y);
+                    Win32.SetCursorPos(cursorPoint.x, cursorPoint.y);
                     Win32.SendMessageTimeout(ptrTaskbar, WM_TIMER, new IntPtr(3), new IntPtr(0));
                     Win32.SendMessageTimeout(ptrTaskbar, WM_TIMER, new IntPtr(3), new IntPtr(0));
                     // The cursor is put back where it was, so the user sees no jump.

@@ -59,7 +59,7 @@ namespace TaskbarDockUI.Settings
 
             this.Visibility = Visibility.Visible;
 
-            this.SourceInitialized += new EventHandler(WelcomeScreen1_SourceInitialized);
+            this.SourceInitialized += new EventHandler(WelcomeStep2n5_SourceInitialized);
         }
 
         public void Go()
@@ -122,7 +122,7 @@ namespace TaskbarDockUI.Settings
             };
         }
 
-        void WelcomeScreen1_SourceInitialized(object sender, EventArgs e)
+        void WelcomeStep2n5_SourceInitialized(object sender, EventArgs e)
         {
             TaskbarDock.Utils.QuickTimer(200, (MethodInvoker)delegate
             {

@@ -118,7 +118,7 @@ namespace TaskbarDockUI.Settings
             InitSound();
             this.Visibility = System.Windows.Visibility.Visible;
 
-            this.SourceInitialized += WelcomeScreen1_SourceInitialized;
+            this.SourceInitialized += WelcomeStep3n4_SourceInitialized;
         }
 
         public void Go()
@@ -150,8 +150,8 @@ namespace TaskbarDockUI.Settings
         private void InitSound()
         {
             // Without the sound file, the fade-in still starts the help video.
-            string exists = System.IO.Path.Combine(Utils.CurrentFolder, @"Sounds\Bubble.wav");
-            if (!File.Exists(exists))
+            string WavFile = System.IO.Path.Combine(Utils.CurrentFolder, @"Sounds\Bubble.wav");
+            if (!File.Exists(WavFile))
             {
                 Wrapper.FadeInComplete += () => this.mediaElement2.Play();
                 return;
@@ -160,7 +160,7 @@ namespace TaskbarDockUI.Settings
             this.mediaElement1.LoadedBehavior = System.Windows.Controls.MediaState.Manual;
             this.mediaElement1.UnloadedBehavior = System.Windows.Controls.MediaState.Manual;
 
-            this.mediaElement1.Source = new Uri(exists);
+            this.mediaElement1.Source = new Uri(WavFile);
 
             this.mediaElement1.LoadedBehavior = System.Windows.Controls.MediaState.Manual;
             this.mediaElement1.UnloadedBehavior = System.Windows.Controls.MediaState.Manual;
@@ -177,7 +177,7 @@ namespace TaskbarDockUI.Settings
             };
         }
 
-        void WelcomeScreen1_SourceInitialized(object sender, EventArgs e)
+        void WelcomeStep3n4_SourceInitialized(object sender, EventArgs e)
         {
             // More relayout nudges at 100 ms and then after another 600 ms, once the native window
             // exists.

@@ -24,28 +24,28 @@ namespace TaskbarDockUI.Settings.Panels
 			{
 				string BinName = TaskbarDock.ShellIntegrationInterface.Taskbar.RecycleBinLocalizedName;
 				
-				string RealLink = "";
-				string TempLink = "";
-				string TempTempLink = "";
+				string PinnedLink = "";
+				string RecycleBinLink = "";
+				string LauncherLink = "";
 				
 				try
 				{
-					RealLink = Path.Combine(Constants.Directories.PinnedLinksFolders.TaskbarPinnedApps, BinName + ".lnk");
+					PinnedLink = Path.Combine(Constants.Directories.PinnedLinksFolders.TaskbarPinnedApps, BinName + ".lnk");
 					if (!Directory.Exists(Constants.Directories.TemporaryDragLinks)) Directory.CreateDirectory(Constants.Directories.TemporaryDragLinks);
-					TempLink = Path.Combine(Constants.Directories.TemporaryDragLinks, BinName + "_Real.lnk");
-					TempTempLink = Path.Combine(Constants.Directories.TemporaryDragLinks, BinName + ".lnk");
+					RecycleBinLink = Path.Combine(Constants.Directories.TemporaryDragLinks, BinName + "_Real.lnk");
+					LauncherLink = Path.Combine(Constants.Directories.TemporaryDragLinks, BinName + ".lnk");
 				}
 				catch
 				{
-					RealLink = "";
-					TempLink = "";
+					PinnedLink = "";
+					RecycleBinLink = "";
 					throw;
 				}
 				
 				// An empty path means setup failed, so nothing is created.
-				if (RealLink == "") return false;
+				if (PinnedLink == "") return false;
 				
-				if (File.Exists(RealLink))
+				if (File.Exists(PinnedLink))
 				{
 					MessageBox.Show("The Recycle Bin appears to be already pinned to the taskbar.\n\nIf this is not the case, please add it manually by dragging from your desktop to the taskbar.",
 					                "Bins",
@@ -67,38 +67,38 @@ namespace TaskbarDockUI.Settings.Panels
 				if (!File.Exists(BinsPath))
 					return false;
 				
-				// TempLink targets the Recycle Bin shell namespace directly, and it is not pinned
-				// itself; it is only copied over the pinned shortcut once the pin exists.
-				ShellLinks.CreateLinkBasic(TempLink, "::{645FF040-5081-101B-9F08-00AA002F954E}", "", "", "", "");
+				// RecycleBinLink targets the Recycle Bin shell namespace directly, and it is not
+				// pinned itself; it is only copied over the pinned shortcut once the pin exists.
+				ShellLinks.CreateLinkBasic(RecycleBinLink, "::{645FF040-5081-101B-9F08-00AA002F954E}", "", "", "", "");
 				// The pinnable shortcut points at the launcher, which the taskbar accepts. The
 				// timestamp in the arguments makes each link distinct, and the last value ties it
 				// to the Recycle Bin identifier.
-				ShellLinks.CreateLinkBasic(TempTempLink, BinsPath, new FileInfo(BinsPath).DirectoryName, "/recyclebin " + DateTime.Now.ToString(), BinsPath + ",3", "::{645FF040-5081-101B-9F08-00AA002F954E}");
+				ShellLinks.CreateLinkBasic(LauncherLink, BinsPath, new FileInfo(BinsPath).DirectoryName, "/recyclebin " + DateTime.Now.ToString(), BinsPath + ",3", "::{645FF040-5081-101B-9F08-00AA002F954E}");
 				
-				if (!File.Exists(TempLink)) return false;
-				if (!File.Exists(TempTempLink)) return false;
+				if (!File.Exists(RecycleBinLink)) return false;
+				if (!File.Exists(LauncherLink)) return false;
 				
-				bool PinSuccess = TaskbarDock.ShellIntegrationInterface.Taskbar.PinToTaskbar(TempTempLink);
+				bool PinSuccess = TaskbarDock.ShellIntegrationInterface.Taskbar.PinToTaskbar(LauncherLink);
 				
 				if (!PinSuccess) return false;
 				
 				// i hate this, it takes a random number of seconds
-				if (!File.Exists(RealLink)) System.Threading.Thread.Sleep(10);
+				if (!File.Exists(PinnedLink)) System.Threading.Thread.Sleep(10);
 				// The pinned link appears after a delay, so these checks back off to about 1.5
 				// seconds in total before giving up.
-				if (!File.Exists(RealLink)) System.Threading.Thread.Sleep(10);
-				if (!File.Exists(RealLink)) System.Threading.Thread.Sleep(100);
-				if (!File.Exists(RealLink)) System.Threading.Thread.Sleep(100);
-				if (!File.Exists(RealLink)) System.Threading.Thread.Sleep(100);
-				if (!File.Exists(RealLink)) System.Threading.Thread.Sleep(100);
-				if (!File.Exists(RealLink)) System.Threading.Thread.Sleep(100);
-				if (!File.Exists(RealLink)) System.Threading.Thread.Sleep(1000);
+				if (!File.Exists(PinnedLink)) System.Threading.Thread.Sleep(10);
+				if (!File.Exists(PinnedLink)) System.Threading.Thread.Sleep(100);
+				if (!File.Exists(PinnedLink)) System.Threading.Thread.Sleep(100);
+				if (!File.Exists(PinnedLink)) System.Threading.Thread.Sleep(100);
+				if (!File.Exists(PinnedLink)) System.Threading.Thread.Sleep(100);
+				if (!File.Exists(PinnedLink)) System.Threading.Thread.Sleep(100);
+				if (!File.Exists(PinnedLink)) System.Threading.Thread.Sleep(1000);
 				// GIVE UP? :/
-				if (!File.Exists(RealLink)) return false;
+				if (!File.Exists(PinnedLink)) return false;
 				
 				// Overwrites the shortcut the taskbar just wrote with the direct bin link, so the
 				// pinned icon opens and accepts drops like the real bin.
-				File.Copy(TempLink, RealLink, true);
+				File.Copy(RecycleBinLink, PinnedLink, true);
 				
 				MessageBox.Show("A Recycle Bin icon has been added to your taskbar!\n\nDue to technical limitations its icon will not update to show the full/empty status of the bin, but it is otherwise fully-functional for dragging things to or for right clicking to empty.",
 				                "Bins",
